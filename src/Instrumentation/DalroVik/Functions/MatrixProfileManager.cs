@@ -96,8 +96,7 @@ namespace Agilent.B1500.Instrumentation.Models.DalroVik.Functions
 				{
 							if (Profile.ResourceMap == null)
 							{
-										MachineMatrixProfile profile = (MachineMatrixProfile)RecallMachineProfile();
-										return profile.ResourceMap;
+										return RecallMachineProfile().ResourceMap;
 							}
 							
 							return Profile.ResourceMap;
@@ -107,8 +106,7 @@ namespace Agilent.B1500.Instrumentation.Models.DalroVik.Functions
 				{
 							if (Profile.CmuCompensation == null)
 							{
-										MachineMatrixProfile profile = (MachineMatrixProfile)RecallMachineProfile();
-										return profile.CmuCompensation;
+										return RecallMachineProfile().CmuCompensation;
 							}
 							
 							return Profile.CmuCompensation;
